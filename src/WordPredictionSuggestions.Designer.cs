@@ -234,6 +234,7 @@ namespace WordPredictionSuggestionControl
             this.ShowIcon = false;
             this.ShowInTaskbar = false;
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Hide;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
             this.TopMost = true;
             this.Activated += new System.EventHandler(this.WordPredictionsSuggestions_Activated);
             this.Deactivate += new System.EventHandler(this.WordPredictionsSuggestions_Deactivate);

@@ -624,7 +624,7 @@ namespace WordPredictionSuggestionControl
                 HandleSuggestedWordSelection();
                 e.Handled = true;
             }
-            else if (e.KeyCode == Keys.Apps || e.KeyCode == (Keys.Shift | Keys.F10))
+            else if (e.KeyCode == Keys.Apps || e.KeyData == (Keys.Shift | Keys.F10))
             {
                 // Request to show the context menu.
                 HandleContextMenuRequest(new Point(Width + 5, 0));

@@ -172,6 +172,7 @@ namespace WordPredictionSuggestionControl
             UpdateShowBorder();
             UpdateOpacity();
             SetEscapeClosesListWindowCheckState();
+            UpdateSelectionKey();
             SetContextMenuEventHandlers();
             Visible = false;
         }

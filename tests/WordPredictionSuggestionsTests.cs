@@ -338,6 +338,7 @@ namespace WordPredictionSuggestionControl.Tests
             _form.OnActivationKeySelected += (s, e) => told++;
             var plain = Item("_setSelectKeyDownArrowToolStripMenuItem");
             var ctrl = Item("_setSelectKeyCtrlDownArrowToolStripMenuItem");
+            Assert.True(plain.Checked);
 
             ctrl.PerformClick();
             Assert.True(_form.UseCtrlDownArrow);

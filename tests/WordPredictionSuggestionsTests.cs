@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using WordPredictionSuggestionControl;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,7 +17,6 @@ namespace WordPredictionSuggestionControl.Tests
     public class WordPredictionSuggestionsTests : IDisposable
     {
         private readonly WordPredictionSuggestions _form = new WordPredictionSuggestions();
-        private readonly List<string> _spoken = new List<string>();
 
         public void Dispose() => _form.Dispose();
 
@@ -218,7 +216,7 @@ namespace WordPredictionSuggestionControl.Tests
         public void WordListDefinition_SendsSelectedWord_AndSelectsTheWordTheHandlerLeaves()
         {
             string asked = null;
-            var answer = "apple";
+            var answer = "apply";
             _form.OnShowWordListDefinition += (s, e) =>
             {
                 asked = e.SelectedWord;
@@ -230,10 +228,6 @@ namespace WordPredictionSuggestionControl.Tests
             List.SelectedIndex = 2;
             item.PerformClick();
             Assert.Equal("applet", asked);
-            Assert.Equal(0, List.SelectedIndex);
-
-            answer = "apply";
-            item.PerformClick();
             Assert.Equal(1, List.SelectedIndex);
 
             answer = "pear";
@@ -355,18 +349,19 @@ namespace WordPredictionSuggestionControl.Tests
         [Fact]
         public void Speech_SpeaksSelectedWordsAndMenuItemsOnce()
         {
-            _form.SpeakMe = _spoken.Add;
+            var spoken = new List<string>();
+            _form.SpeakMe = spoken.Add;
             _form.OnShowWordListDefinition += (s, e) => e.SelectedWord = "apple";
             ShowWords("apple", "apply");
 
             List.SelectedIndex = 1;
-            Assert.Equal(new[] { "apply" }, _spoken);
+            Assert.Equal(new[] { "apply" }, spoken);
 
             Item("_showWordListDefinitionToolStripMenuItem").PerformClick();
             Assert.Equal(0, List.SelectedIndex);
-            Assert.Equal(new[] { "apply" }, _spoken);
+            Assert.Equal(new[] { "apply" }, spoken);
 
-            _spoken.Clear();
+            spoken.Clear();
             Key(Keys.Apps);
             var border = Item("_borderToolStripMenuItem");
             var train = Item("_trainToolStripMenuItem");
@@ -381,7 +376,7 @@ namespace WordPredictionSuggestionControl.Tests
                 Raise(train, "OnPaint", paint);
             }
 
-            Assert.Equal(new[] { "Border -  enabled.", "Train" }, _spoken);
+            Assert.Equal(new[] { "Border -  enabled.", "Train" }, spoken);
         }
 
         [Fact]

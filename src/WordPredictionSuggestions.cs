@@ -398,10 +398,12 @@ namespace WordPredictionSuggestionControl
             {
                 // The colour is looked up by list box index in _suggestedWords. This relies on
                 // RefreshSuggestionControl loading the items in the same order as that list.
-                var backgroundBrush = _wordColors.ContainsKey(_suggestedWords[args.Index])
+                using (var backgroundBrush = _wordColors.ContainsKey(_suggestedWords[args.Index])
                     ? new SolidBrush(_wordColors[_suggestedWords[args.Index]])
-                    : new SolidBrush(_suggestionsListBox.BackColor);
-                args.Graphics.FillRectangle(backgroundBrush, rect);
+                    : new SolidBrush(_suggestionsListBox.BackColor))
+                {
+                    args.Graphics.FillRectangle(backgroundBrush, rect);
+                }
             }
 
             // Grey text marks the list as inactive while the window is being placed.

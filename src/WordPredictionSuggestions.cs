@@ -613,7 +613,7 @@ namespace WordPredictionSuggestionControl
                 {
                     SetSuggestionListLocation();
                 }
-                if ((int)e.KeyCode >= (int)Keys.Up || (int)e.KeyCode <= (int)Keys.Down)
+                if (e.KeyCode >= Keys.Up || e.KeyCode <= Keys.Down)
                 {
                     HandleMoveViaArrowKeys(e.KeyCode);
                 }
@@ -800,12 +800,11 @@ namespace WordPredictionSuggestionControl
 
         private void ContextMenuStripMenuItem_Paint(object sender, PaintEventArgs e)
         {
-            if (!(sender is ToolStripMenuItem tmsender))
+            if (!(sender is ToolStripMenuItem menuItem))
             {
                 return;
             }
 
-            var menuItem = tmsender;
             if (menuItem.Selected)
             {
                 // A parent item whose submenu is open stays quiet, so only the item inside the

@@ -27,7 +27,7 @@ namespace WordPredictionSuggestionControl
 
         private int _configurationCheckSum;
         private bool _ignoreActivationEvents;
-        private bool _escapeClosedFocusedList;
+        private bool _escapeClosesFocusedList;
         private bool _useCtrlDownArrow;
         private bool _configuredBorder;
         private double _configuredOpacity;
@@ -70,10 +70,10 @@ namespace WordPredictionSuggestionControl
 
         public bool EscapeClosesFocusedList
         {
-            get => _escapeClosedFocusedList;
+            get => _escapeClosesFocusedList;
             set
             {
-                _escapeClosedFocusedList = value;
+                _escapeClosesFocusedList = value;
                 SetEscapeClosesListWindowCheckState();
             }
         }
